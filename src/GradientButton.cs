@@ -33,7 +33,7 @@ namespace antimalware
       this.Invalidate();
     }
 
-    private GraphicsPath GetRoundedPath(Rectangle rect, int radius)
+    internal static GraphicsPath GetRoundedPath(Rectangle rect, int radius)
     {
       GraphicsPath roundedPath = new GraphicsPath();
       if (radius <= 0 || rect.Width <= 0 || rect.Height <= 0)
@@ -67,7 +67,7 @@ namespace antimalware
       {
         // The path is one pixel smaller than the control so the antialiased right and bottom edges
         // stay inside the drawable area.
-        using (GraphicsPath path = this.GetRoundedPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), 10))
+        using (GraphicsPath path = GetRoundedPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), 10))
         {
           using (SolidBrush brush = new SolidBrush(Color.FromArgb(40, 40, 45)))
             e.Graphics.FillPath((Brush) brush, path);
@@ -79,7 +79,7 @@ namespace antimalware
         // While hovered, each gradient colour is lightened by a factor of 0.1.
         Color color1 = this.isHovered ? ControlPaint.Light(this.Color1, 0.1f) : this.Color1;
         Color color2 = this.isHovered ? ControlPaint.Light(this.Color2, 0.1f) : this.Color2;
-        using (GraphicsPath path = this.GetRoundedPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), 10))
+        using (GraphicsPath path = GetRoundedPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), 10))
         {
           using (LinearGradientBrush linearGradientBrush = new LinearGradientBrush(this.ClientRectangle, color1, color2, 45f))
             e.Graphics.FillPath((Brush) linearGradientBrush, path);
