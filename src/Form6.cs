@@ -198,7 +198,7 @@ namespace antimalware
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 // The 1 px inset with Width-3 keeps the 2 px pen inside the client area. On a 600
                 // px form the path spans x 1..598.
-                using (Pen p = new Pen(Color.FromArgb(40, 40, 45), 2)) e.Graphics.DrawPath(p, Form1.GetRoundedPath(new Rectangle(1, 1, this.Width - 3, this.Height - 3), 15));
+                using (Pen p = new Pen(Color.FromArgb(40, 40, 45), 2)) using (GraphicsPath path = Form1.GetRoundedPath(new Rectangle(1, 1, this.Width - 3, this.Height - 3), 15)) e.Graphics.DrawPath(p, path);
             };
 
             Label lblClose = new Label() { Text = "✕", Font = new Font("Segoe UI", 14, FontStyle.Bold), ForeColor = Color.Gray, BackColor = Color.Transparent, AutoSize = true, Location = new Point(this.Width - 35, 12), Cursor = Cursors.Hand };
@@ -222,7 +222,7 @@ namespace antimalware
             // --- API Key ---
             lblVT = new Label() { AutoSize = true, Location = new Point(40, 130), Font = new Font("Segoe UI", 12, FontStyle.Bold), ForeColor = Color.White };
             Panel pnlApiBg = new Panel() { Location = new Point(40, 165), Size = new Size(520, 35), BackColor = Color.FromArgb(12, 12, 14) };
-            pnlApiBg.Paint += (s, e) => { e.Graphics.DrawRectangle(new Pen(Color.FromArgb(40, 40, 45)), 0, 0, pnlApiBg.Width - 1, pnlApiBg.Height - 1); };
+            pnlApiBg.Paint += (s, e) => { using (Pen p = new Pen(Color.FromArgb(40, 40, 45))) e.Graphics.DrawRectangle(p, 0, 0, pnlApiBg.Width - 1, pnlApiBg.Height - 1); };
             
             // Sits inside pnlApiBg at (5,7) with no border. The panel paints the frame: 510 + 5
             // leaves a 5 px margin in the 520 px panel.
@@ -250,7 +250,7 @@ namespace antimalware
 
             // --- Bottom Buttons ---
             Panel pnlBottom = new Panel() { Dock = DockStyle.Bottom, Height = 90, BackColor = Color.FromArgb(22, 22, 25) };
-            pnlBottom.Paint += (s, e) => { e.Graphics.DrawLine(new Pen(Color.FromArgb(40, 40, 45), 1), 0, 0, pnlBottom.Width, 0); };
+            pnlBottom.Paint += (s, e) => { using (Pen p = new Pen(Color.FromArgb(40, 40, 45), 1)) e.Graphics.DrawLine(p, 0, 0, pnlBottom.Width, 0); };
 
             btnBackToMenu = new OutlineButton() { Location = new Point(40, 25), Size = new Size(130, 40) };
             btnBackToMenu.Click += (s, e) => { this.Close(); };

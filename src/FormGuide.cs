@@ -110,7 +110,7 @@ namespace antimalware
             
             this.Paint += (s, e) => {
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                using (Pen p = new Pen(Color.FromArgb(40, 40, 45), 2)) e.Graphics.DrawPath(p, Form1.GetRoundedPath(new Rectangle(1, 1, this.Width - 3, this.Height - 3), 15));
+                using (Pen p = new Pen(Color.FromArgb(40, 40, 45), 2)) using (GraphicsPath path = Form1.GetRoundedPath(new Rectangle(1, 1, this.Width - 3, this.Height - 3), 15)) e.Graphics.DrawPath(p, path);
             };
 
             Label lblClose = new Label() { Text = "✕", Font = new Font("Segoe UI", 14, FontStyle.Bold), ForeColor = Color.Gray, BackColor = Color.Transparent, AutoSize = true, Location = new Point(this.Width - 35, 12), Cursor = Cursors.Hand };
@@ -148,15 +148,16 @@ namespace antimalware
                 
                 // Paints the unselected background first, then the row color on top, so selection
                 // colors fully replace the system highlight.
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(22, 22, 25)), e.Bounds);
+                using (SolidBrush back = new SolidBrush(Color.FromArgb(22, 22, 25))) e.Graphics.FillRectangle(back, e.Bounds);
                 Rectangle bounds = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
-                e.Graphics.FillRectangle(new SolidBrush(bg), bounds);
+                using (SolidBrush row = new SolidBrush(bg)) e.Graphics.FillRectangle(row, bounds);
                 
                 // Indents the text 15 px and centers it vertically in the 40 px row.
-                TextRenderer.DrawText(e.Graphics, listBoxMenu.Items[e.Index].ToString(), 
-                    new Font("Segoe UI", 11, isSelected ? FontStyle.Bold : FontStyle.Regular), 
-                    new Rectangle(e.Bounds.X + 15, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), 
-                    fg, TextFormatFlags.VerticalCenter);
+                using (Font font = new Font("Segoe UI", 11, isSelected ? FontStyle.Bold : FontStyle.Regular))
+                    TextRenderer.DrawText(e.Graphics, listBoxMenu.Items[e.Index].ToString(), 
+                        font, 
+                        new Rectangle(e.Bounds.X + 15, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), 
+                        fg, TextFormatFlags.VerticalCenter);
             };
             listBoxMenu.SelectedIndexChanged += listBoxMenu_SelectedIndexChanged;
 
@@ -177,7 +178,7 @@ namespace antimalware
             this.Controls.Add(pnlMain);
 
             pnlBottom = new Panel() { Dock = DockStyle.Bottom, Height = 80, BackColor = Color.FromArgb(22, 22, 25) };
-            pnlBottom.Paint += (s, e) => { e.Graphics.DrawLine(new Pen(Color.FromArgb(40, 40, 45), 1), 0, 0, pnlBottom.Width, 0); };
+            pnlBottom.Paint += (s, e) => { using (Pen p = new Pen(Color.FromArgb(40, 40, 45), 1)) e.Graphics.DrawLine(p, 0, 0, pnlBottom.Width, 0); };
             btnBack = new OutlineButton() { Location = new Point(35, 20), Size = new Size(140, 40) };
             btnBack.Click += (s, e) => { this.Close(); };
             pnlBottom.Controls.Add(btnBack);

@@ -23,6 +23,7 @@ namespace antimalware
     protected override void OnMouseEnter(EventArgs e)
     {
       this.isHovered = true;
+      base.OnMouseEnter(e);
       // Repaint now so the hover colours show at once.
       this.Invalidate();
     }
@@ -30,6 +31,7 @@ namespace antimalware
     protected override void OnMouseLeave(EventArgs e)
     {
       this.isHovered = false;
+      base.OnMouseLeave(e);
       this.Invalidate();
     }
 
@@ -72,7 +74,8 @@ namespace antimalware
           using (SolidBrush brush = new SolidBrush(Color.FromArgb(40, 40, 45)))
             e.Graphics.FillPath((Brush) brush, path);
         }
-        TextRenderer.DrawText((IDeviceContext) e.Graphics, this.Text ?? "", new Font("Segoe UI", 9f), new Rectangle(0, 0, this.Width, this.Height), Color.DimGray, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        using (Font font = new Font("Segoe UI", 9f))
+          TextRenderer.DrawText((IDeviceContext) e.Graphics, this.Text ?? "", font, new Rectangle(0, 0, this.Width, this.Height), Color.DimGray, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
       }
       else
       {
@@ -84,7 +87,8 @@ namespace antimalware
           using (LinearGradientBrush linearGradientBrush = new LinearGradientBrush(this.ClientRectangle, color1, color2, 45f))
             e.Graphics.FillPath((Brush) linearGradientBrush, path);
         }
-        TextRenderer.DrawText((IDeviceContext) e.Graphics, this.Text ?? "", new Font("Segoe UI", 9f), new Rectangle(0, 0, this.Width, this.Height), Color.White, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        using (Font font = new Font("Segoe UI", 9f))
+          TextRenderer.DrawText((IDeviceContext) e.Graphics, this.Text ?? "", font, new Rectangle(0, 0, this.Width, this.Height), Color.White, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
       }
     }
   }
