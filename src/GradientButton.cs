@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-#nullable disable
 namespace antimalware
 {
   public class GradientButton : Control
@@ -44,17 +43,17 @@ namespace antimalware
         return roundedPath;
       }
       // Each corner arc sits in a square twice the radius, so radius 10 gives a 20 by 20 square.
-      int width = radius * 2;
-      Rectangle rect1 = new Rectangle(rect.Location, new Size(width, width));
+      int diameter = radius * 2;
+      Rectangle arcRect = new Rectangle(rect.Location, new Size(diameter, diameter));
       // Arcs go clockwise from the top-left corner. GraphicsPath joins each arc to the previous
       // one with a line, so this order forms the straight sides.
-      roundedPath.AddArc(rect1, 180f, 90f);
-      rect1.X = rect.Right - width;
-      roundedPath.AddArc(rect1, 270f, 90f);
-      rect1.Y = rect.Bottom - width;
-      roundedPath.AddArc(rect1, 0.0f, 90f);
-      rect1.X = rect.Left;
-      roundedPath.AddArc(rect1, 90f, 90f);
+      roundedPath.AddArc(arcRect, 180f, 90f);
+      arcRect.X = rect.Right - diameter;
+      roundedPath.AddArc(arcRect, 270f, 90f);
+      arcRect.Y = rect.Bottom - diameter;
+      roundedPath.AddArc(arcRect, 0.0f, 90f);
+      arcRect.X = rect.Left;
+      roundedPath.AddArc(arcRect, 90f, 90f);
       roundedPath.CloseFigure();
       return roundedPath;
     }
@@ -72,10 +71,10 @@ namespace antimalware
         using (GraphicsPath path = GetRoundedPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), 10))
         {
           using (SolidBrush brush = new SolidBrush(Color.FromArgb(40, 40, 45)))
-            e.Graphics.FillPath((Brush) brush, path);
+            e.Graphics.FillPath(brush, path);
         }
         using (Font font = new Font("Segoe UI", 9f))
-          TextRenderer.DrawText((IDeviceContext) e.Graphics, this.Text ?? "", font, new Rectangle(0, 0, this.Width, this.Height), Color.DimGray, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+          TextRenderer.DrawText(e.Graphics, this.Text ?? "", font, new Rectangle(0, 0, this.Width, this.Height), Color.DimGray, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
       }
       else
       {
@@ -85,10 +84,10 @@ namespace antimalware
         using (GraphicsPath path = GetRoundedPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), 10))
         {
           using (LinearGradientBrush linearGradientBrush = new LinearGradientBrush(this.ClientRectangle, color1, color2, 45f))
-            e.Graphics.FillPath((Brush) linearGradientBrush, path);
+            e.Graphics.FillPath(linearGradientBrush, path);
         }
         using (Font font = new Font("Segoe UI", 9f))
-          TextRenderer.DrawText((IDeviceContext) e.Graphics, this.Text ?? "", font, new Rectangle(0, 0, this.Width, this.Height), Color.White, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+          TextRenderer.DrawText(e.Graphics, this.Text ?? "", font, new Rectangle(0, 0, this.Width, this.Height), Color.White, TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
       }
     }
   }
