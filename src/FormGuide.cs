@@ -149,8 +149,7 @@ namespace antimalware
                 // Paints the unselected background first, then the row color on top, so selection
                 // colors fully replace the system highlight.
                 using (SolidBrush back = new SolidBrush(Color.FromArgb(22, 22, 25))) e.Graphics.FillRectangle(back, e.Bounds);
-                Rectangle bounds = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
-                using (SolidBrush row = new SolidBrush(bg)) e.Graphics.FillRectangle(row, bounds);
+                using (SolidBrush row = new SolidBrush(bg)) e.Graphics.FillRectangle(row, e.Bounds);
                 
                 // Indents the text 15 px and centers it vertically in the 40 px row.
                 using (Font font = new Font("Segoe UI", 11, isSelected ? FontStyle.Bold : FontStyle.Regular))
